@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public partial class CameraKabina : MonoBehaviour
+{
+    public Camera cam;
+    private float rotX;
+    private float rotY;
+    public float RotSpeed = 0.5f;
+    public float Dir = -1;
+
+    void Start()
+    {
+        OrigRot = cam.transform.eulerAngles;
+        rotX = OrigRot.x;
+        rotY = OrigRot.y;
+
+    }
+
+    Touch InitTouch = new Touch();
+
+    void FixedUpdate()
+    {
+
+        foreach (Touch touch in Input.touches)
+        {
+            if (touch.phase == TouchPhase.Began)
+            {
+                InitTouch = touch;
+            }
+            else if (touch.phase == TouchPhase.Moved)
+            {
+
+            }
+            else if (touch.phase == TouchPhase.Ended)
+            {
+                InitTouch = new Touch();
+            }
+        }
+
+    }
+}

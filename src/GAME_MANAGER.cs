@@ -1,0 +1,18 @@
+/*
+ * Declares a component whose Start and Update bodies are empty.
+ */
+using UnityEngine;
+
+public class GAME_MANAGER : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+
+	// Update is called once per frame
+	void Update () 
+    {
+
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class screenresolution : MonoBehaviour {
+
+	public screenresolution()
+	{
+	}
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	private void Update()
+	{
+	}
+}
