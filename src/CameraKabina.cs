@@ -7,6 +7,7 @@ public partial class CameraKabina : MonoBehaviour
     private float rotY;
     public float RotSpeed = 0.5f;
     public float Dir = -1;
+    public Vector3 OrigRot;
 
     void Start()
     {

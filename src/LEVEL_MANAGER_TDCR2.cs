@@ -49,14 +49,14 @@ public class LEVEL_MANAGER_TDCR2 : MonoBehaviour {
 
     void Awake()
     {
-        // The saved ControlTypes value falls back to the current Menu_TDN.ControlType, and any
+        // The saved ControlTypes value falls back to the current Menu_RCS.ControlType, and any
         // value other than 0, 1 or 2 leaves the mobile controller unchanged.
-        Menu_TDN.ControlType = PlayerPrefs.GetInt("ControlTypes", Menu_TDN.ControlType);
-        if (Menu_TDN.ControlType == 0)
+        Menu_RCS.ControlType = PlayerPrefs.GetInt("ControlTypes", Menu_RCS.ControlType);
+        if (Menu_RCS.ControlType == 0)
             RCC.SetMobileController(RCC_Settings.MobileController.TouchScreen);
-        else if (Menu_TDN.ControlType == 1)
+        else if (Menu_RCS.ControlType == 1)
             RCC.SetMobileController(RCC_Settings.MobileController.SteeringWheel);
-        else if (Menu_TDN.ControlType == 2)
+        else if (Menu_RCS.ControlType == 2)
             RCC.SetMobileController(RCC_Settings.MobileController.Gyro);
 
         Application.targetFrameRate = 60;
@@ -76,7 +76,7 @@ public class LEVEL_MANAGER_TDCR2 : MonoBehaviour {
         GameObject _CameraGame = Instantiate(CameraRCC, transform.position, transform.rotation) as GameObject;
         _CameraGame.name = "MainCameraGame";
 
-        Menu_TDN.GrassGet = PlayerPrefs.GetInt("GRASS_ON_OFFS", Menu_TDN.GrassGet);
+        Menu_RCS.GrassGet = PlayerPrefs.GetInt("GRASS_ON_OFFS", (int)Menu_RCS.GrassGet);
 
         // The Grass_level field only acts as a switch here. If it is assigned, it is replaced by
         // the scene object named Grass_Objects, which is destroyed when GRASS_ON_OFFS is 0.
@@ -85,20 +85,20 @@ public class LEVEL_MANAGER_TDCR2 : MonoBehaviour {
 
             Grass_level = GameObject.Find("Grass_Objects");
 
-            if (Menu_TDN.GrassGet == 0)
+            if (Menu_RCS.GrassGet == 0)
             {
                 Destroy(Grass_level);
                 Grass_level = null;
             }
         }
 
-        Menu_TDN.AudioSound_Volume = PlayerPrefs.GetFloat("AudioSoundVolume", Menu_TDN.AudioSound_Volume);
+        Menu_RCS.AudioSound_Volume = PlayerPrefs.GetFloat("AudioSoundVolume", Menu_RCS.AudioSound_Volume);
 
         SoundLevel = GameObject.Find("Sounds_level");
 
         // A saved volume of exactly 0 removes the Sounds_level object, and the inspector value of
         // SoundLevel is overwritten by the lookup.
-        if (Menu_TDN.AudioSound_Volume == 0)
+        if (Menu_RCS.AudioSound_Volume == 0)
         {
 
             Destroy(SoundLevel);
@@ -140,15 +140,15 @@ public class LEVEL_MANAGER_TDCR2 : MonoBehaviour {
             car_rcc = GameObject.Find("ZIL131").GetComponent<RCC_CarControllerV3>();
         }
 
-        Menu_TDN.AudioSound_Volume = PlayerPrefs.GetFloat("AudioSoundVolume", Menu_TDN.AudioSound_Volume);
+        Menu_RCS.AudioSound_Volume = PlayerPrefs.GetFloat("AudioSoundVolume", Menu_RCS.AudioSound_Volume);
 
         // Ambient sounds are created only at a volume of 1 or more, so at volumes between 0 and 1
         // neither branch runs.
-        if (Menu_TDN.AudioSound_Volume <= 0f)
+        if (Menu_RCS.AudioSound_Volume <= 0f)
         {
 
         }
-        else if (Menu_TDN.AudioSound_Volume >= 1f)
+        else if (Menu_RCS.AudioSound_Volume >= 1f)
         {
             if (AmbientLevelSound_Camera != null)
             {

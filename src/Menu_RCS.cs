@@ -96,6 +96,13 @@ public class Menu_RCS : MonoBehaviour {
 
     //////////////////Reset Stage////////////////
     public static int GAME_ID;
+    public static int Money_all;
+    public static int Light_Reflect;
+    public static int Money_panels_on;
+    public static int PANEL_SHOW_DOSTAVKA_SESON1;
+    public static int PANEL_SHOW_PARKING_SESON1;
+    public static int HidePanel;
+    public static int LOADING_SCREEN;
     //1
     int Se1Level2;
     int Se1Level3;

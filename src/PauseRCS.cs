@@ -111,53 +111,53 @@ public class PauseRCS : MonoBehaviour
 					PlayerPrefs.Save();
 				}
 				
-				Menu_TDN.Money_all = PlayerPrefs.GetInt("Moneyall", Menu_TDN.Money_all);
+				Menu_RCS.Money_all = PlayerPrefs.GetInt("Moneyall", Menu_RCS.Money_all);
 				
 				Money_level = UnityEngine.Random.Range(Money_level_min, Money_level_max);
 				/////////////////////////////
 				
-				Menu_TDN.QUALITY = PlayerPrefs.GetInt("QUALITYSET", Menu_TDN.QUALITY);
-				QualitySettings.SetQualityLevel(Menu_TDN.QUALITY);
+				Menu_RCS.QUALITY = PlayerPrefs.GetFloat("QUALITYSET", Menu_RCS.QUALITY);
+				QualitySettings.SetQualityLevel((int)Menu_RCS.QUALITY);
 				
-				Menu_TDN.Light_Reflect = PlayerPrefs.GetInt("LightReflect", Menu_TDN.Light_Reflect);
+				Menu_RCS.Light_Reflect = PlayerPrefs.GetInt("LightReflect", Menu_RCS.Light_Reflect);
 				if (LightSunReflect)
 				{
 					LightSunReflect = GameObject.Find("LightReflect").GetComponent<Light>();
 				}
 				if (LightSunReflect)
 				{		
-					if (Menu_TDN.Light_Reflect == 1)
+					if (Menu_RCS.Light_Reflect == 1)
 					{
 						LightSunReflect.gameObject.SetActive(true);
 						LightSunReflect.enabled = true;
 					}
-					else if (Menu_TDN.Light_Reflect == 0)
+					else if (Menu_RCS.Light_Reflect == 0)
 					{
 						Destroy(LightSunReflect);
 					}
 					
 				}
 				
-				Menu_TDN.QUALITY_TextureSize = PlayerPrefs.GetInt("QUALITY_TextureSize", Menu_TDN.QUALITY_TextureSize);
-				if (Menu_TDN.QUALITY_TextureSize == 3)
+				Menu_RCS.QUALITY_TextureSize = PlayerPrefs.GetFloat("QUALITY_TextureSize", Menu_RCS.QUALITY_TextureSize);
+				if (Menu_RCS.QUALITY_TextureSize == 3)
 				{		
 					QualitySettings.masterTextureLimit = 3;
 				}
-				else if (Menu_TDN.QUALITY_TextureSize == 2)
+				else if (Menu_RCS.QUALITY_TextureSize == 2)
 				{		
 					QualitySettings.masterTextureLimit = 2;
 				}
-				else if (Menu_TDN.QUALITY_TextureSize == 1)
+				else if (Menu_RCS.QUALITY_TextureSize == 1)
 				{		
 					QualitySettings.masterTextureLimit = 1;
 				}
-				else if (Menu_TDN.QUALITY_TextureSize == 0)
+				else if (Menu_RCS.QUALITY_TextureSize == 0)
 				{		
 					QualitySettings.masterTextureLimit = 0;					
 				}
 				
-				Menu_TDN.Perevod_numers = PlayerPrefs.GetInt("Perevods", Menu_TDN.Perevod_numers);
-				if (Menu_TDN.Perevod_numers == 0)
+				Menu_RCS.Perevod_numers = PlayerPrefs.GetInt("Perevods", Menu_RCS.Perevod_numers);
+				if (Menu_RCS.Perevod_numers == 0)
 				{
 					GameText[0].text = "PAUSE";
 					GameText[1].text = "RESUME";
@@ -183,7 +183,7 @@ public class PauseRCS : MonoBehaviour
 					GameText[9].text = "CLOSE";
 					GameText[10].text = "LOADING";
 				}
-				else if (Menu_TDN.Perevod_numers == 1)
+				else if (Menu_RCS.Perevod_numers == 1)
 				{
 					GameText[0].text = "ПАУЗА";
 					GameText[1].text = "ВЕРНУТСЯ В ИГРУ";
@@ -213,7 +213,7 @@ public class PauseRCS : MonoBehaviour
 				
 				//LIGHT SETTINGS
 				LightSun = GameObject.Find("LightSun").GetComponent<Light>();
-				ShadowsScene = PlayerPrefs.GetInt("SHADOWS", Menu_TDN.SHADOWS);
+				ShadowsScene = (int)PlayerPrefs.GetFloat("QUALITY_SHADOWSs", Menu_RCS.QUALITY_SHADOWS);
 				if (ShadowsScene == 0)
 				{
 					LightSun.shadows = LightShadows.None;
@@ -224,23 +224,23 @@ public class PauseRCS : MonoBehaviour
 				}
 				
 				
-				Menu_TDN.GrassGet = PlayerPrefs.GetInt("GrassMap", Menu_TDN.GrassGet);
-				if (Menu_TDN.GrassGet == 0)
+				Menu_RCS.GrassGet = PlayerPrefs.GetFloat("GrassMap", Menu_RCS.GrassGet);
+				if (Menu_RCS.GrassGet == 0)
 				{
 					Destroy(GrassObjects);
 				}
 				
-				Menu_TDN.MelkieObjGet = PlayerPrefs.GetInt("MelkieObjMap", Menu_TDN.MelkieObjGet);
-				if (Menu_TDN.MelkieObjGet == 0)
+				Menu_RCS.MelkieObjGet = PlayerPrefs.GetFloat("MelkieObjMap", Menu_RCS.MelkieObjGet);
+				if (Menu_RCS.MelkieObjGet == 0)
 				{
 					Destroy(MelkieKObjects);
 				}
 				
-				Menu_TDN.POST_EFFECTS_ON = PlayerPrefs.GetInt("POSTEFFECTS_ON", Menu_TDN.POST_EFFECTS_ON);
-                if (Menu_TDN.POST_EFFECTS_ON == 0)
+				Menu_RCS.PostEffectGamma = PlayerPrefs.GetFloat("PostEffectGammaa", Menu_RCS.PostEffectGamma);
+                if (Menu_RCS.PostEffectGamma == 0)
 				{
 				}
-				if (Menu_TDN.POST_EFFECTS_ON == 1)
+				if (Menu_RCS.PostEffectGamma == 1)
 				{
 				}
 				/////////////////////////////////////////
@@ -259,9 +259,9 @@ public class PauseRCS : MonoBehaviour
 					LightImage.sprite = SpLightImage[2];
 				}
 				
-				Menu_TDN.AudioSound_Volume = PlayerPrefs.GetFloat("AudioSoundVolume", Menu_TDN.AudioSound_Volume);
+				Menu_RCS.AudioSound_Volume = PlayerPrefs.GetFloat("AudioSoundVolume", Menu_RCS.AudioSound_Volume);
 				
-				if (Menu_TDN.AudioSound_Volume <= 0.0f)
+				if (Menu_RCS.AudioSound_Volume <= 0.0f)
 				{
 					if (Audio_Sounds_Level)
 					{
@@ -477,7 +477,7 @@ public class PauseRCS : MonoBehaviour
 				Money_level = LEVEL_MANAGER_TDCR2.Money_Level_current;
 				System.GC.Collect();
 		        PlayerPrefs.SetInt("ShowAp", 1);
-		        Menu_TDN.Money_panels_on = 1;
+		        Menu_RCS.Money_panels_on = 1;
 				PlayerPrefs.SetInt("STARTSCREENSS", 0);
 				if (OpenSesons == 10)
 				{
@@ -493,27 +493,27 @@ public class PauseRCS : MonoBehaviour
 				}
 				if (GAME_ID == 1)
 				{
-					Menu_TDN.PANEL_SHOW_DOSTAVKA_SESON1 = 1;
+					Menu_RCS.PANEL_SHOW_DOSTAVKA_SESON1 = 1;
 				}
 				else if (GAME_ID == 2)
 				{
-					Menu_TDN.PANEL_SHOW_DOSTAVKA_SESON1 = 2;
+					Menu_RCS.PANEL_SHOW_DOSTAVKA_SESON1 = 2;
 				}
 				else if (GAME_ID == 3)
 				{
-					Menu_TDN.PANEL_SHOW_DOSTAVKA_SESON1 = 3;
+					Menu_RCS.PANEL_SHOW_DOSTAVKA_SESON1 = 3;
 				}
 				else if (GAME_ID == 4)
 				{
-					Menu_TDN.PANEL_SHOW_DOSTAVKA_SESON1 = 4;
+					Menu_RCS.PANEL_SHOW_DOSTAVKA_SESON1 = 4;
 				}
 				if (GAME_ID == 5)
 				{
-					Menu_TDN.PANEL_SHOW_DOSTAVKA_SESON1 = 4;
+					Menu_RCS.PANEL_SHOW_DOSTAVKA_SESON1 = 4;
 				}
-				Menu_TDN.PANEL_SHOW_PARKING_SESON1 = 0;
+				Menu_RCS.PANEL_SHOW_PARKING_SESON1 = 0;
 				Money_level = LEVEL_MANAGER_TDCR2.Money_Level_current;
-				PlayerPrefs.SetInt("Moneyall", PlayerPrefs.GetInt("Moneyall", Menu_TDN.Money_all) + Money_level);
+				PlayerPrefs.SetInt("Moneyall", PlayerPrefs.GetInt("Moneyall", Menu_RCS.Money_all) + Money_level);
 				PlayerPrefs.Save();			
 				LoadingScreen.gameObject.SetActive(true);
 				Application.LoadLevel(0);
@@ -523,11 +523,11 @@ public class PauseRCS : MonoBehaviour
 			{
 				System.GC.Collect();
 				GAME_ID = LEVEL_PARKING_MANAGER.ID_LEVEL_PARKING + 1;
-				PlayerPrefs.SetInt("Moneyall", PlayerPrefs.GetInt("Moneyall", Menu_TDN.Money_all) + Money_level);
-				Menu_TDN.PANEL_SHOW_PARKING_SESON1 = 1;
-				Menu_TDN.PANEL_SHOW_DOSTAVKA_SESON1 = 0;
+				PlayerPrefs.SetInt("Moneyall", PlayerPrefs.GetInt("Moneyall", Menu_RCS.Money_all) + Money_level);
+				Menu_RCS.PANEL_SHOW_PARKING_SESON1 = 1;
+				Menu_RCS.PANEL_SHOW_DOSTAVKA_SESON1 = 0;
 		        PlayerPrefs.SetInt("ShowAp", 1);
-		        Menu_TDN.Money_panels_on = 1;
+		        Menu_RCS.Money_panels_on = 1;
 				PlayerPrefs.SetInt("LEVEL_PARKING" + GAME_ID, 0);
 				PlayerPrefs.Save();
 				LoadingScreen.gameObject.SetActive(true);

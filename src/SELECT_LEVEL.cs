@@ -23,7 +23,7 @@ public class SELECT_LEVEL : MonoBehaviour {
 	// Use this for initialization
 	private void Start()
 	{
-		moneyALLS = PlayerPrefs.GetInt("Moneyall", Menu_TDN.Money_all);
+		moneyALLS = PlayerPrefs.GetInt("Moneyall", Menu_RCS.Money_all);
 		if (moneyALLS >= Open_amount_money)
 		{
 			PlayerPrefs.SetInt("LEVEL" + ID, 0);
@@ -49,10 +49,10 @@ public class SELECT_LEVEL : MonoBehaviour {
 			if (CLOSED == 0)
 			{
 				 LEVEL_MANAGER_TDCR2.ParkingModes = false;
-				 Menu_TDN.HidePanel = 1;
-				 Menu_TDN.LOADING_SCREEN = 1;
-				 Menu_TDN.PANEL_SHOW_DOSTAVKA_SESON1 = 0;
-				 Menu_TDN.PANEL_SHOW_PARKING_SESON1 = 0;
+				 Menu_RCS.HidePanel = 1;
+				 Menu_RCS.LOADING_SCREEN = 1;
+				 Menu_RCS.PANEL_SHOW_DOSTAVKA_SESON1 = 0;
+				 Menu_RCS.PANEL_SHOW_PARKING_SESON1 = 0;
 				 Application.LoadLevel(ID);
 			}
 			else

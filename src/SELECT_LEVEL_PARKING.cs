@@ -55,7 +55,7 @@ public class SELECT_LEVEL_PARKING : MonoBehaviour
 	 {
 			if (CLOSED == 0)
 			{
-				 Menu_TDN.LOADING_SCREEN = 1;
+				 Menu_RCS.LOADING_SCREEN = 1;
 				 money_panel.SetActive(false);
 				 LEVEL_PARKING_MANAGER.ID_LEVEL_PARKING = ID;
 				 LEVEL_MANAGER_TDCR2.ParkingModes = true;
