@@ -36,7 +36,19 @@ public class RCC_CarControllerV3 : MonoBehaviour
     }
 }
 
-public class RCC_Camera : MonoBehaviour { }
+// Keeps its object on the player's car, as the package's camera follows it.
+public class RCC_Camera : MonoBehaviour
+{
+    public RCC_CarControllerV3 playerCar;
+
+    void LateUpdate()
+    {
+        if (playerCar == null) playerCar = FindObjectOfType<RCC_CarControllerV3>();
+        if (playerCar == null) return;
+        transform.position = playerCar.transform.position;
+        transform.rotation = playerCar.transform.rotation;
+    }
+}
 
 public enum TOD_WeatherType { Clear, Storm, Dust, Fog }
 public enum TOD_CloudType { None, Few, Scattered, Broken, Overcast }

@@ -41,7 +41,15 @@ namespace UnityEngine
         public float volume = 1f;
         public bool mute;
         public bool loop;
+        public bool playOnAwake;
         public float time;
+
+        internal override void Wake()
+        {
+            bool first = !awoken;
+            base.Wake();
+            if (first && playOnAwake && enabled) Play();
+        }
 
         public AudioClip clip
         {

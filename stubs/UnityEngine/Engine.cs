@@ -79,6 +79,7 @@ namespace UnityEngine
 
         // The active objects of the loaded scenes, in order of creation.
         public static IEnumerable<GameObject> Objects { get { return SceneObjects().Where(g => g.activeInHierarchy); } }
+        public static IEnumerable<KeyValuePair<string, object>> Prefs { get { return PlayerPrefs.values; } }
         public static string LoadedScenes { get { return string.Join(" + ", Loaded.Select(s => s.name)); } }
 
         public static void Frames(int count)
@@ -372,7 +373,7 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
         static string path;
 
         public static int GetInt(string key) { return GetInt(key, 0); }

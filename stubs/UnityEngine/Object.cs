@@ -158,11 +158,10 @@ namespace UnityEngine
             foreach (Component c in components) if (c is T t && !c.destroyed) return t;
             return null;
         }
-        public T[] GetComponentsInChildren<T>() where T : class
+        public T[] GetComponents<T>() where T : class
         {
             var list = new List<T>();
             foreach (Component c in components) if (c is T t && !c.destroyed) list.Add(t);
-            foreach (Transform child in transform) list.AddRange(child.gameObject.GetComponentsInChildren<T>());
             return list.ToArray();
         }
 
