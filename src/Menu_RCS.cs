@@ -1253,7 +1253,7 @@ public class Menu_RCS : MonoBehaviour {
     }
 
     public void BACK_START_BUTTON() {
-        ChangePanel(MainPanel, StorePanel);
+        ChangePanel(StorePanel, MainPanel);
     }
 
     public void OPTIONS_BUTTON() {
