@@ -145,8 +145,8 @@ public static class Scenes
         menu.StoreTanksPanel = Panel("StoreTanksPanel", canvas, false);
         menu.StoreSposobnostiPanel = Panel("StoreSposobnostiPanel", canvas, false);
         menu.DostavkaLevels = Panel("DostavkaLevels", canvas, false);
-        menu.DostavkaLevels2 = Panel("DostavkaLevels2", canvas, false);
-        menu.SesonPanels = Enumerable.Range(1, 9).Select(i => Panel("SesonPanel" + i, canvas, false)).ToArray();
+        menu.DostavkaLevels2 = Panel("DostavkaLevels2", menu.DostavkaLevels.transform, true);
+        menu.SesonPanels = Enumerable.Range(1, 9).Select(i => Panel("SesonPanel" + i, menu.DostavkaLevels.transform, false)).ToArray();
         Transform options = menu.optionsPanel.transform;
         menu.graphics_panel = Panel("graphics_panel", options, true);
         menu.sound_panel = Panel("sound_panel", options, false);
@@ -172,6 +172,7 @@ public static class Scenes
         menu.GrassSlider = Slide("GrassSlider", graphics);
         menu.MelkieObjGetSlider = Slide("SmallObjectsSlider", graphics);
         menu.ScreenRenderSlider = Slide("RenderSizeSlider", graphics);
+        menu.ScreenRender = 10;
         menu.TextOtionsGraphicsUP = Labels("GraphicsValue", 7, graphics);
 
         Transform control = menu.control_panel.transform;
@@ -187,7 +188,7 @@ public static class Scenes
         menu.TextOtions = Labels("OptionsText", 17, options);
         menu.TextOtionsGraphics = new Text[0];
         menu.TextGameMode = Labels("GameModeText", 5, menu.GameModePanel.transform);
-        menu.TextDostavkaMode = Labels("DostavkaText", 11, menu.DostavkaLevels.transform);
+        menu.TextDostavkaMode = Labels("DostavkaText", 11, menu.DostavkaLevels2.transform);
         menu.TextParkingMode = new Text[0];
         menu.TextFreeMode = new Text[0];
         menu.DostavkaTextSeson = menu.SesonPanels.Select(p => Label("SesonTitle", p.transform)).ToArray();

@@ -60,6 +60,7 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             AudioListener.pause = false;
+            Screen.SetResolution(1280, 720, false);
             PlayerPrefs.Open(prefsPath);
         }
 
