@@ -142,13 +142,12 @@ public class LEVEL_MANAGER_TDCR2 : MonoBehaviour {
 
         Menu_RCS.AudioSound_Volume = PlayerPrefs.GetFloat("AudioSoundVolume", Menu_RCS.AudioSound_Volume);
 
-        // Ambient sounds are created only at a volume of 1 or more, so at volumes between 0 and 1
-        // neither branch runs.
+        // Ambient sounds are created at any volume above 0.
         if (Menu_RCS.AudioSound_Volume <= 0f)
         {
 
         }
-        else if (Menu_RCS.AudioSound_Volume >= 1f)
+        else if (Menu_RCS.AudioSound_Volume > 0f)
         {
             if (AmbientLevelSound_Camera != null)
             {
