@@ -141,19 +141,19 @@ public class PauseRCS : MonoBehaviour
 				Menu_RCS.QUALITY_TextureSize = PlayerPrefs.GetFloat("QUALITY_TextureSize", Menu_RCS.QUALITY_TextureSize);
 				if (Menu_RCS.QUALITY_TextureSize == 3)
 				{		
-					QualitySettings.masterTextureLimit = 3;
+					QualitySettings.masterTextureLimit = 0;
 				}
 				else if (Menu_RCS.QUALITY_TextureSize == 2)
 				{		
-					QualitySettings.masterTextureLimit = 2;
+					QualitySettings.masterTextureLimit = 1;
 				}
 				else if (Menu_RCS.QUALITY_TextureSize == 1)
 				{		
-					QualitySettings.masterTextureLimit = 1;
+					QualitySettings.masterTextureLimit = 2;
 				}
 				else if (Menu_RCS.QUALITY_TextureSize == 0)
 				{		
-					QualitySettings.masterTextureLimit = 0;					
+					QualitySettings.masterTextureLimit = 3;					
 				}
 				
 				Menu_RCS.Perevod_numers = PlayerPrefs.GetInt("Perevods", Menu_RCS.Perevod_numers);
