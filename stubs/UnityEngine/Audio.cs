@@ -116,14 +116,17 @@ namespace UnityEngine
                     : 1.0;
                 windowed[i] = (float)(current.Sample(start + i) * w);
             }
+            var cos = new double[n];
+            var sin = new double[n];
+            for (int i = 0; i < n; i++) { cos[i] = Math.Cos(2 * Math.PI * i / n); sin[i] = Math.Sin(2 * Math.PI * i / n); }
             for (int k = 0; k < samples.Length; k++)
             {
                 double re = 0, im = 0;
                 for (int i = 0; i < n; i++)
                 {
-                    double a = 2 * Math.PI * k * i / n;
-                    re += windowed[i] * Math.Cos(a);
-                    im -= windowed[i] * Math.Sin(a);
+                    int a = k * i % n;
+                    re += windowed[i] * cos[a];
+                    im -= windowed[i] * sin[a];
                 }
                 samples[k] = (float)(Math.Sqrt(re * re + im * im) / samples.Length) * volume;
             }
