@@ -789,6 +789,9 @@ public class Menu_RCS : MonoBehaviour {
     }
     public void Change_Perevod() {
         Perevod_numers++;
+        if (Perevod_numers >= 2) {
+            Perevod_numers = 0;
+        }
         PlayerPrefs.SetInt("Perevods", Perevod_numers);
         PlayerPrefs.Save();
     }

@@ -128,7 +128,7 @@ public class MenuTests
     public void LanguageSwitchesEachClick()
     {
         OpenMenu(new string[0], ("Perevods", 1));
-        foreach (var (start, sprite, saved) in new[] { ("START", "flag_english", 2), ("СТАРТ", "flag_russian", 1), ("START", "flag_english", 2) })
+        foreach (var (start, sprite, saved) in new[] { ("START", "flag_english", 0), ("СТАРТ", "flag_russian", 1), ("START", "flag_english", 0) })
         {
             Game.Do("click MenuManager Change_Perevod", "frames 20");
             Assert.Equal((start, sprite, saved), (Game.Get<Text>("MainText0").text, Menu.RUS_ENG_IMAGE.sprite.name, PlayerPrefs.GetInt("Perevods")));
