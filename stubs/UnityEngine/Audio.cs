@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine's audio: sources play clips for the clip's length in unscaled time,
 // AudioListener.pause holds them, and GetSpectrumData gives the windowed magnitude spectrum of the
-// clip's samples at the play position. Own code written from the game's calls, not Unity's.
+// clip's sound at the play position, taken at the mixer's output rate (so bin k is k × 24000 /
+// samples.Length Hz, whatever the clip's own rate). Own code written from the game's calls, not Unity's.
 using System;
 
 namespace UnityEngine
@@ -97,16 +98,19 @@ namespace UnityEngine
             Destroy(go, clip == null ? 0f : clip.length * Mathf.Max(0.01f, Time.timeScale));
         }
 
-        // samples.Length bins of the magnitude spectrum of 2 × samples.Length clip samples from the
+        const int outputRate = 48000;
+
+        // samples.Length bins of the magnitude spectrum of 2 × samples.Length output samples from the
         // play position on, windowed; all zero while nothing plays.
         public void GetSpectrumData(float[] samples, int channel, FFTWindow window)
         {
             Array.Clear(samples, 0, samples.Length);
             if (!isPlaying) return;
             int n = samples.Length * 2;
-            int start = (int)(time * current.frequency);
-            var windowed = new float[n];
-            for (int i = 0; i < n; i++)
+            // The windowed samples in bit-reversed order, then an in-place radix-2 FFT (n is a power of two).
+            var re = new double[n];
+            var im = new double[n];
+            for (int i = 0, r = 0; i < n; i++)
             {
                 double x = 2 * Math.PI * i / (n - 1);
                 double w = window == FFTWindow.Hamming ? 0.54 - 0.46 * Math.Cos(x)
@@ -114,19 +118,27 @@ namespace UnityEngine
                     : window == FFTWindow.Blackman ? 0.42 - 0.5 * Math.Cos(x) + 0.08 * Math.Cos(2 * x)
                     : window == FFTWindow.BlackmanHarris ? 0.35875 - 0.48829 * Math.Cos(x) + 0.14128 * Math.Cos(2 * x) - 0.01168 * Math.Cos(3 * x)
                     : 1.0;
-                windowed[i] = (float)(current.Sample(start + i) * w);
+                re[r] = current.Sample((int)((time + (double)i / outputRate) * current.frequency)) * w;
+                int bit = n >> 1;
+                for (; (r & bit) != 0; bit >>= 1) r ^= bit;
+                r |= bit;
             }
-            for (int k = 0; k < samples.Length; k++)
-            {
-                double re = 0, im = 0;
-                for (int i = 0; i < n; i++)
+            for (int len = 2; len <= n; len <<= 1)
+                for (int k = 0; k < len / 2; k++)
                 {
-                    double a = 2 * Math.PI * k * i / n;
-                    re += windowed[i] * Math.Cos(a);
-                    im -= windowed[i] * Math.Sin(a);
+                    double wr = Math.Cos(2 * Math.PI * k / len), wi = -Math.Sin(2 * Math.PI * k / len);
+                    for (int i = k; i < n; i += len)
+                    {
+                        int m = i + len / 2;
+                        double xr = re[m] * wr - im[m] * wi, xi = re[m] * wi + im[m] * wr;
+                        re[m] = re[i] - xr;
+                        im[m] = im[i] - xi;
+                        re[i] += xr;
+                        im[i] += xi;
+                    }
                 }
-                samples[k] = (float)(Math.Sqrt(re * re + im * im) / samples.Length) * volume;
-            }
+            for (int k = 0; k < samples.Length; k++)
+                samples[k] = (float)(Math.Sqrt(re[k] * re[k] + im[k] * im[k]) / samples.Length) * volume;
         }
     }
 }
