@@ -75,7 +75,7 @@ public static class Scenes
 
     static AudioClip[] Songs(string name, int count)
     {
-        return Enumerable.Range(1, count).Select(i => Tone(name + i, 3f + i, 220f * i)).ToArray();
+        return Enumerable.Range(1, count).Select(i => Tone(name + i, 3f + i, 110f * i)).ToArray();
     }
 
     static AudioSource Sound(string name, Transform parent, AudioClip clip, bool playOnAwake = false, bool loop = false)
