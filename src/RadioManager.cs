@@ -84,7 +84,7 @@ void LateUpdate () {
 if (PauseRCS.GameOver == 1) {
 audio.Stop();
             }
-if (Time.frameCount % 100 == 0) {
+else if (Time.frameCount % 100 == 0) {
 if (PauseRCS.PauseGame == 0 && Play_radio == 0) {
 
 	if (RadioStancia == 0) {
