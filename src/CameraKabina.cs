@@ -30,7 +30,10 @@ public partial class CameraKabina : MonoBehaviour
             }
             else if (touch.phase == TouchPhase.Moved)
             {
-
+                rotX += (touch.position.y - InitTouch.position.y) * RotSpeed * Dir;
+                rotY -= (touch.position.x - InitTouch.position.x) * RotSpeed * Dir;
+                cam.transform.eulerAngles = new Vector3(rotX, rotY, OrigRot.z);
+                InitTouch = touch;
             }
             else if (touch.phase == TouchPhase.Ended)
             {

@@ -32,11 +32,11 @@ public class Control_rul : MonoBehaviour {
             
             Vlevo = 0;
             
-            // When A is released, the wheel turns the other way at the same Speed_rotate rate
-            // every frame.
-            if(Rul.transform.eulerAngles.z >= 0f){
+            // When A is released, the wheel turns back at the same Speed_rotate rate until it is
+            // straight.
+            if(gradus_rul > 180f){
                 
-                Rul.transform.Rotate(0f, 0f, Speed_rotate * Time.deltaTime);
+                Rul.transform.Rotate(0f, 0f, Mathf.Min(Speed_rotate * Time.deltaTime, 360f - gradus_rul));
         
             }
         }

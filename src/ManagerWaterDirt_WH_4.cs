@@ -68,8 +68,7 @@ public class ManagerWaterDirt_WH_4 : MonoBehaviour {
 
 
 	/// <summary>
-	/// Statics keep their values across scene loads, so the flags are cleared here; WaterDirtON5
-	/// and WaterDirtON6 are reset by WaterDirtTrigger.Start.
+	/// Statics keep their values across scene loads, so all twelve flags are cleared here.
 	/// </summary>
 	void  Awake()
 	{
@@ -84,6 +83,8 @@ public class ManagerWaterDirt_WH_4 : MonoBehaviour {
 		WaterDirtON2 = false;
 		WaterDirtON3 = false;
 		WaterDirtON4 = false;
+		WaterDirtON5 = false;
+		WaterDirtON6 = false;
 
 
 		// PlayerCars must be on the same GameObject, because LateUpdate reads its speed without a

@@ -13,8 +13,8 @@ public class WaterDirtTrigger : MonoBehaviour {
 	void  Start () 
 	{
 	
-		 // Resets all six flags, including WaterDirtON5 and WaterDirtON6, which the manager's
-		 // Awake leaves alone; every zone that has this script repeats the reset.
+		 // Resets all six flags, as the manager's Awake does; every zone that has this script
+		 // repeats the reset.
 		 ManagerWaterDirt_WH_4.WaterDirtON=false;
 		 ManagerWaterDirt_WH_4.WaterDirtON2=false;
 		 ManagerWaterDirt_WH_4.WaterDirtON3=false;
