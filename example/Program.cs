@@ -157,6 +157,8 @@ public static class Play
             case CanvasGroup g: return "alpha " + g.alpha.ToString("0.##", CultureInfo.InvariantCulture);
             case AudioSource a: return a.isPlaying ? "playing " + a.clip.name + (a.mute ? " muted" : "") + " volume " + a.volume.ToString("0.##", CultureInfo.InvariantCulture) : null;
             case Light l: return "light " + (l.enabled ? l.intensity.ToString("0.##", CultureInfo.InvariantCulture) : "off") + (l.shadows != LightShadows.None ? " shadows " + l.shadows : "");
+            case Renderer r: return r.material.mainTexture != null || r.material.color.a < 1 ? "material " + r.material.name + (r.material.mainTexture != null ? " texture " + r.material.mainTexture.name
+                + " scale " + r.material.mainTextureScale + " offset " + r.material.mainTextureOffset : "") + " alpha " + r.material.color.a.ToString("0.##", CultureInfo.InvariantCulture) : null;
             case ParticleSystem p: return p.isPlaying ? "particles playing" : null;
             case Camera cam: return cam.enabled ? "camera" + (cam.CompareTag("MainCamera") ? " (main)" : "") : null;
             case Slider s: return "slider " + s.value.ToString(CultureInfo.InvariantCulture);

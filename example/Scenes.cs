@@ -280,6 +280,7 @@ public static class Scenes
         GameObject truck = Obj("ZIL131", parent);
         Transform t = truck.transform;
         var body = truck.AddComponent<Rigidbody>();
+        body.mass = 7000f;
         var car = truck.AddComponent<RCC_CarControllerV3>();
         BoxCollider hull = truck.AddComponent<BoxCollider>();
         hull.center = new Vector3(0, 1.5f, 0);
@@ -309,7 +310,7 @@ public static class Scenes
 
         var dirt = truck.AddComponent<CarmatDirt>();
         dirt.Car = Add<MeshRenderer>("Body", t);
-        dirt.CarDirt = new Material { name = "dirt_body" };
+        dirt.CarDirt = dirt.Car.material = new Material { name = "dirt_body" };
         dirt.KolesoMat = Enumerable.Range(1, 3).Select(i => new Material { name = "dirt_wheels" + i }).ToArray();
         dirt.rcccar = car;
 
@@ -498,6 +499,7 @@ public static class Scenes
         drown.Water = Obj("WaterSurface", null, -40, 0.4f, 0).transform;
         Box("WaterZone", null, new Vector3(0, 0.3f, 40), new Vector3(10, 2, 8), true).gameObject.AddComponent<WaterTriggers>();
         Box("MudZone", null, new Vector3(0, 0.2f, 70), new Vector3(10, 2, 8), true).gameObject.AddComponent<WaterDirtTrigger>();
+        Box("Kerb", null, new Vector3(-20, 0.1f, 30), new Vector3(1, 0.2f, 2), false);
 
         // Sky, weather and what they drive.
         GameObject sky = Obj("Sky");

@@ -56,11 +56,13 @@ public enum TOD_CloudType { None, Few, Scattered, Broken, Overcast }
 public class TOD_CycleParameters
 {
     public float Hour = 12f;
+    public override string ToString() { return "Hour " + Hour.ToString(System.Globalization.CultureInfo.InvariantCulture); }
 }
 
 public class TOD_AtmosphereParameters
 {
     public float Fogginess;
+    public override string ToString() { return "Fogginess " + Fogginess.ToString(System.Globalization.CultureInfo.InvariantCulture); }
 }
 
 public class TOD_Sky : MonoBehaviour

@@ -86,10 +86,13 @@ namespace UnityEngine
         public Vector3 velocity;
         public float mass = 1f;
         public Vector3 centerOfMass;
+        // Radians a second; the body turns about its centre of mass, its inertia taken as its mass.
+        internal Vector3 angularVelocity;
 
         public void AddForceAtPosition(Vector3 force, Vector3 position)
         {
             velocity += force / mass * Time.fixedDeltaTime;
+            angularVelocity += Vector3.Cross(position - transform.TransformPoint(centerOfMass), force) / mass * Time.fixedDeltaTime;
         }
     }
 
@@ -175,7 +178,15 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             foreach (GameObject go in Engine.Objects.ToArray())
-                if (go.GetComponent<Rigidbody>() is Rigidbody r) go.transform.position += r.velocity * dt;
+                if (go.GetComponent<Rigidbody>() is Rigidbody r)
+                {
+                    go.transform.position += r.velocity * dt;
+                    if (r.angularVelocity.magnitude == 0f) continue;
+                    Vector3 c = go.transform.TransformPoint(r.centerOfMass);
+                    Quaternion q = Quaternion.Euler(r.angularVelocity * (dt * Mathf.Rad2Deg));
+                    go.transform.rotation = q * go.transform.rotation;
+                    go.transform.position = c + q * (go.transform.position - c);
+                }
 
             Collider[] all = Colliders();
             var now = new HashSet<(Collider, Collider)>();
