@@ -245,6 +245,7 @@ public static class Scenes
             select.ObjS = Art("level_open", "level_closed");
         }
 
+        Obj("ScreenResolution").AddComponent<screenresolution>();
         var change = Obj("ChangePanelManager").AddComponent<ChangePanel>();
         change.PanelStart = menu.PressStartScreenPanel;
         change.MainPanel = menu.MainPanel;
@@ -262,7 +263,9 @@ public static class Scenes
         var garage = Obj("GarageManager").AddComponent<Garage_Scr>();
         garage.Cars_Model = Enumerable.Range(0, 4).Select(i => Add<MeshRenderer>("Car" + i).gameObject).ToArray();
 
-        GameObject pivot = Obj("CameraPivot", Obj("CarPivot").transform);
+        GameObject carPivot = Obj("CarPivot");
+        carPivot.AddComponent<PivotMyCar>();
+        GameObject pivot = Obj("CameraPivot", carPivot.transform);
         var follow = cam.gameObject.AddComponent<SmoothCameraC>();
         follow.target = pivot.transform;
 
@@ -327,6 +330,7 @@ public static class Scenes
         rul.Speed_rotate = 90f;
 
         truck.AddComponent<Collide_parking>();
+        truck.AddComponent<LensFlareZilFares>().target = t;
         return truck;
     }
 
@@ -444,6 +448,7 @@ public static class Scenes
         player.On_radio_but = Picture("MusicOn", t).gameObject;
         player.Off_radio_but = Picture("MusicOff", t).gameObject;
         music.AddComponent<MusicSpectrumOne>();
+        music.AddComponent<OnOffSounds_td>().Music_Listern = music;
 
         // Touch controls.
         GameObject rig = Obj("MobileControlRig", t);
@@ -465,6 +470,8 @@ public static class Scenes
         Obj("Stones", smallObjects.transform, -3, 0, 5);
         levelSounds = Sound("Sounds_level", null, Tone("birds", 5f, 660f), true, true);
         var manager = Obj("LEVEL_MANAGER").AddComponent<LEVEL_MANAGER_TDCR2>();
+        manager.gameObject.AddComponent<GAME_MANAGER>();
+        manager.gameObject.AddComponent<NewBehaviourScript>();
         manager.LightSun = sun;
         manager.AmbientLevelSound_Camera = Engine.Prefab(Sound("AmbientLevelSound", null, Tone("wind", 4f, 180f), true, true).gameObject);
         manager.AmbientNightSound_Camera = Engine.Prefab(Sound("AmbientNightSound", null, Tone("crickets", 4f, 990f), true, true).gameObject);
@@ -488,6 +495,9 @@ public static class Scenes
         GameObject cargo = Obj("Gruz", null, 0, 2.5f, -1);
         cargo.AddComponent<GruzGM>().Distance_gruz = 10f;
         Obj("GruzMarker").AddComponent<PositionOn>().Pivot = cargo;
+        var lost = cargo.AddComponent<potera_gruza>();
+        lost.cars = new[] { manager.Truck_Player_Pos };
+        lost.Distance_gruz = 10f;
 
         GameObject finish = Obj("Finish", null, 0, 0, 150);
         finish.AddComponent<Finish>().Finish_object = Obj("FinishFlag", finish.transform);
