@@ -517,6 +517,7 @@ public static class Scenes
         sky.AddComponent<TOD_Sky>();
         sky.AddComponent<TOD_Weather>();
         MeshRenderer glass = Add<MeshRenderer>("Steklo");
+        glass.material.name = "windscreen";
         var scroll = glass.gameObject.AddComponent<StekloRain>();
         scroll.Steklo = glass;
         scroll.StekloMat = glass.material;
