@@ -72,7 +72,6 @@ namespace UnityEngine
             paused = false;
         }
         public void Pause() { if (playing) paused = true; }
-        public void UnPause() { paused = false; }
         public void Stop()
         {
             playing = paused = false;

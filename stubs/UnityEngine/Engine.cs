@@ -292,7 +292,6 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float fixedDeltaTime = 0.02f;
         public static float deltaTime { get { return Engine.InFixedStep ? fixedDeltaTime : timeScale / 60f; } }
-        public static float unscaledDeltaTime { get { return 1f / 60f; } }
 
         internal static void Reset()
         {
@@ -345,8 +344,6 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !before.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return !held.Contains(key) && before.Contains(key); }
-        public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
-        public static bool GetMouseButtonDown(int button) { return button == 0 && mouseHeld && !mouseBefore; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && !mouseHeld && mouseBefore; }
 
         // The host's side: what is held from the next frame on.

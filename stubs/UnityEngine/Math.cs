@@ -275,10 +275,6 @@ namespace UnityEngine
                 (m20 * p.x + m21 * p.y + m22 * p.z + m23) * w);
         }
 
-        public Vector3 MultiplyVector(Vector3 v) => new Vector3(
-            m00 * v.x + m01 * v.y + m02 * v.z,
-            m10 * v.x + m11 * v.y + m12 * v.z,
-            m20 * v.x + m21 * v.y + m22 * v.z);
 
         public Matrix4x4 inverse
         {
@@ -336,7 +332,6 @@ namespace UnityEngine
         public const float Infinity = float.PositiveInfinity;
         public const float Deg2Rad = PI / 180f;
         public const float Rad2Deg = 180f / PI;
-        public static readonly float Epsilon = float.Epsilon;
 
         public static float Sin(float f) => (float)Math.Sin(f);
         public static float Cos(float f) => (float)Math.Cos(f);
@@ -360,14 +355,8 @@ namespace UnityEngine
             float d = Repeat(target - current, 360f);
             return d > 180f ? d - 360f : d;
         }
-        public static float MoveTowards(float current, float target, float maxDelta) =>
-            Math.Abs(target - current) <= maxDelta ? target : current + Sign(target - current) * maxDelta;
-        public static bool Approximately(float a, float b) =>
-            Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), Epsilon * 8f);
-        public static float Round(float f) => (float)Math.Round(f);
         public static float Floor(float f) => (float)Math.Floor(f);
         public static float Log(float f) => (float)Math.Log(f);
-        public static float Pow(float f, float p) => (float)Math.Pow(f, p);
         public static float Sign(float f) => f >= 0f ? 1f : -1f;
     }
 
@@ -380,11 +369,9 @@ namespace UnityEngine
 
         public static Color red => new Color(1f, 0f, 0f, 1f);
         public static Color green => new Color(0f, 1f, 0f, 1f);
-        public static Color blue => new Color(0f, 0f, 1f, 1f);
         public static Color cyan => new Color(0f, 1f, 1f, 1f);
         public static Color yellow => new Color(1f, 235f / 255f, 4f / 255f, 1f);
         public static Color white => new Color(1f, 1f, 1f, 1f);
-        public static Color black => new Color(0f, 0f, 0f, 1f);
         public static Color clear => new Color(0f, 0f, 0f, 0f);
 
         public static bool operator ==(Color x, Color y)

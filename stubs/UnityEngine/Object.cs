@@ -249,7 +249,6 @@ namespace UnityEngine
                 if (awoken && gameObject.activeInHierarchy) Engine.Send(this, value ? "OnEnable" : "OnDisable");
             }
         }
-        public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy; } }
 
         internal override Component CloneComponent()
         {
@@ -294,7 +293,6 @@ namespace UnityEngine
             Engine.Step(c);
             return c;
         }
-        public void StopAllCoroutines() { Engine.Coroutines.RemoveAll(c => c.owner == this); }
     }
 
     public sealed class Coroutine

@@ -47,8 +47,6 @@ namespace UnityEngine
         internal override Vector3 BoxCenter { get { return center; } }
     }
 
-    public class MeshCollider : Collider { }
-
     public struct WheelHit
     {
         public Vector3 point;

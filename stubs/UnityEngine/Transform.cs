@@ -14,8 +14,6 @@ namespace UnityEngine
         internal List<Transform> children = new List<Transform>();
 
         public Transform parent { get { return parentT; } set { SetParent(value); } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         public Matrix4x4 localToWorldMatrix
@@ -73,12 +71,6 @@ namespace UnityEngine
             }
             if (p != null) gameObject.SetScene(p.gameObject.scene);
             if (!wasActive && gameObject.activeInHierarchy) gameObject.WakeTree();
-        }
-
-        public Transform Find(string childName)
-        {
-            foreach (Transform c in children) if (c.name == childName) return c;
-            return null;
         }
 
         internal void SetParentRaw(Transform p)
