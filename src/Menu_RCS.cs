@@ -52,8 +52,8 @@ public class Menu_RCS : MonoBehaviour {
     //Control Resolution
     public float ScreenRender;
     public Slider ScreenRenderSlider;
-    private int ScreenWidth;
-    private int ScreenHeight;
+    private static int ScreenWidth;
+    private static int ScreenHeight;
     //Change Options Panel
     public int ColorModebutOptions;
     public CanvasGroup[] ButtonColors;
@@ -226,6 +226,7 @@ public class Menu_RCS : MonoBehaviour {
 
     private void Awake() {
         Load_level = false;
+        LEVEL_MANAGER_TDCR2.ParkingModes = false;
         GAME_ID = PlayerPrefs.GetInt("GAME_ID", GAME_ID);
         Se1Level2 = PlayerPrefs.GetInt("Se1Level2", Se1Level2);
         Se1Level3 = PlayerPrefs.GetInt("Se1Level3", Se1Level3);
@@ -696,8 +697,10 @@ public class Menu_RCS : MonoBehaviour {
 
         ScreenRender = PlayerPrefs.GetFloat("ScreenResolution", ScreenRender);
         ScreenRenderSlider.value = ScreenRender;
-        ScreenWidth = Screen.width;
-        ScreenHeight = Screen.height;
+        if (ScreenWidth == 0) {
+            ScreenWidth = Screen.width;
+            ScreenHeight = Screen.height;
+        }
         if (ScreenRender == 10) {
             Screen.SetResolution(ScreenWidth, ScreenHeight, true);
             TextOtionsGraphicsUP[5].text = "100%";
@@ -821,6 +824,8 @@ public class Menu_RCS : MonoBehaviour {
             TextOtions[12].text = "ARROW";
             TextOtions[13].text = "steering wheel";
             TextOtions[14].text = "accelerometer";
+            TextOtions[15].text = "POST EFFECT";
+            TextOtions[16].text = "BACK";
 
             TextGameMode[0].text = "SELECT GAME MODE";
             TextGameMode[1].text = "BACK";
@@ -925,6 +930,8 @@ public class Menu_RCS : MonoBehaviour {
             TextOtions[12].text = "СТРЕЛКИ";
             TextOtions[13].text = "РУЛЬ";
             TextOtions[14].text = "акселерометр";
+            TextOtions[15].text = "ПОСТ ЭФФЕКТ";
+            TextOtions[16].text = "НАЗАД";
 
             TextGameMode[0].text = "ВЫБОР РЕЖИМА ИГРЫ";
             TextGameMode[1].text = "НАЗАД";

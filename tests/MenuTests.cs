@@ -132,6 +132,7 @@ public class MenuTests
         {
             Game.Do("click MenuManager Change_Perevod", "frames 20");
             Assert.Equal((start, sprite, saved), (Game.Get<Text>("MainText0").text, Menu.RUS_ENG_IMAGE.sprite.name, PlayerPrefs.GetInt("Perevods")));
+            Assert.Equal(start == "START" ? "BACK" : "НАЗАД", Menu.TextOtions[16].text);
         }
         Assert.Equal("SELECT GAME MODE", Menu.TextGameMode[0].text);
     }
@@ -208,6 +209,21 @@ public class MenuTests
         Game.Do("click SELECT_LEVEL_PARKING1 SELECT_LEVELS_PARKING", "frames 3");
         Assert.Equal("ParkingMode + Parking1", Engine.LoadedScenes);
         Assert.True(LEVEL_MANAGER_TDCR2.ParkingModes);
+    }
+
+    [Fact]
+    public void BackFromAParkingGameKeepsTheRenderSizeAndStartsADeliveryLevel()
+    {
+        OpenMenu(new[] { "GAME_MODE_BUTTON" }, ("ScreenResolution", 6f));
+        Game.Do("click SELECT_LEVEL_PARKING1 SELECT_LEVELS_PARKING", "frames 3", "click RCCCanvasUI LoadMenu", "frames 1");
+        Assert.Equal((1024, 576), (Screen.width, Screen.height));
+        Game.Do("click ChangePanelManager Select_Panel_PANELStart", "frames 32", "click MenuManager OPTIONS_BUTTON", "frames 32",
+            "set RenderSizeSlider 10", "click MenuManager ChangeResolution");
+        Assert.Equal((1280, 720), (Screen.width, Screen.height));
+        Game.Do("click MenuManager LevelButtonSTART Level1", "frames 62");
+        Assert.Equal("Level1", Engine.LoadedScenes);
+        Assert.NotNull(Game.Obj("ZIL131"));
+        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
     }
 
     [Fact]
