@@ -447,6 +447,7 @@ public static class Scenes
         player.songs = Songs("song", 3);
         player.On_radio_but = Picture("MusicOn", t).gameObject;
         player.Off_radio_but = Picture("MusicOff", t).gameObject;
+        player.Off_radio_but.SetActive(false);
         music.AddComponent<MusicSpectrumOne>();
         music.AddComponent<OnOffSounds_td>().Music_Listern = music;
 

@@ -19,7 +19,7 @@ public partial class CameraKabina : MonoBehaviour
 
     Touch InitTouch = new Touch();
 
-    void FixedUpdate()
+    void Update()
     {
 
         foreach (Touch touch in Input.touches)

@@ -15,6 +15,7 @@ public class Control_rul : MonoBehaviour {
      public float gradus_rul;
      public float Speed_rotate;
      public float Speed_rotate2;
+     public float povorot_rul;
 
      void Start(){
      }
@@ -27,16 +28,19 @@ public class Control_rul : MonoBehaviour {
             
             Vlevo = 1;
             Rul.transform.Rotate(0f, 0f, -Speed_rotate * Time.deltaTime);
+            povorot_rul += Speed_rotate * Time.deltaTime;
             
         }else{
             
             Vlevo = 0;
             
-            // When A is released, the wheel turns back at the same Speed_rotate rate until it is
-            // straight.
-            if(gradus_rul > 180f){
+            // When A is released, the wheel turns back by as much as A turned it (povorot_rul), at
+            // the same Speed_rotate rate, until it is straight.
+            if(povorot_rul > 0f){
                 
-                Rul.transform.Rotate(0f, 0f, Mathf.Min(Speed_rotate * Time.deltaTime, 360f - gradus_rul));
+                float shag = Mathf.Min(Speed_rotate * Time.deltaTime, povorot_rul);
+                Rul.transform.Rotate(0f, 0f, shag);
+                povorot_rul -= shag;
         
             }
         }

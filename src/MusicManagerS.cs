@@ -28,6 +28,16 @@ public class MusicManagerS : MonoBehaviour
 			MusicManagerS.pause_music = 1;
 	 }
 
+	 public void PLAY_ONOFF_MUSIC()
+	 {
+			MusicManagerS.Play_radio++;
+	 }
+
+	 public void NEXT_TRACK_MUSIC()
+	 {
+			MusicManagerS.Next_radio_tracks = 1;
+	 }
+
 	 private void Update()
 	 {
 			if (MusicManagerS.Next_radio_tracks == 1 && GetComponent<AudioSource>().isPlaying)

@@ -93,6 +93,24 @@ public class RadioTests
     }
 
     [Fact]
+    public void MusicButtonsPauseAndPlayAndNextStartsAnotherSong()
+    {
+        Game.Open("Level1");
+        Game.Do("frames 30");
+        AudioSource a = Game.Get<AudioSource>("MusicManager");
+        Assert.True(Game.Obj("MusicOn") != null && Game.Obj("MusicOff") == null);
+        Game.Do("click MusicManager PLAY_ONOFF_MUSIC", "frames 10");
+        Assert.False(a.isPlaying);
+        Assert.True(Game.Obj("MusicOn") == null && Game.Obj("MusicOff") != null);
+        Game.Do("click MusicManager PLAY_ONOFF_MUSIC", "frames 1");
+        Assert.True(a.isPlaying && a.time < 0.05f);
+        Assert.True(Game.Obj("MusicOn") != null && Game.Obj("MusicOff") == null);
+        Game.Do("frames 30", "click MusicManager NEXT_TRACK_MUSIC", "frames 1");
+        Assert.True(a.isPlaying && a.time < 0.05f);
+        Assert.Equal(0, MusicManagerS.Next_radio_tracks);
+    }
+
+    [Fact]
     public void BarsAreMadeUnderRadioPivAndFollowTheSpectrum()
     {
         Game.Open("Level1");

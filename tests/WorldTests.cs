@@ -48,12 +48,13 @@ public class WorldTests
     [Fact]
     public void SwipeTurnsTheCabinCamera()
     {
-        // CameraKabina reads touches in FixedUpdate: the swipe begins on frame 5, which has a fixed step.
-        Game.Open("Level1", ("CAMERA_MODE1", 1));
-        Game.Do("frames 4", "swipe 100 100 200 140");
-        Vector3 angles = Game.Obj("MainCamera").transform.eulerAngles;
-        Assert.Equal(340f, angles.x, 1);
-        Assert.Equal(50f, angles.y, 1);
+        // The same swipe on whichever frame it starts, those without a fixed step too.
+        for (int start = 0; start < 6; start++)
+        {
+            Game.Open("Level1", ("CAMERA_MODE1", 1));
+            Game.Do("frames " + start, "swipe 100 100 200 100");
+            Near(new Vector3(0, 50, 0), Game.Obj("MainCamera").transform.eulerAngles);
+        }
     }
 
     [Fact]
@@ -107,6 +108,10 @@ public class WorldTests
         Game.Do("frames 40");
         Assert.Equal(0f, Mathf.DeltaAngle(0f, rul.localEulerAngles.z), 2);
         Game.Do("frames 30");
+        Assert.Equal(0f, Mathf.DeltaAngle(0f, rul.localEulerAngles.z), 2);
+        Game.Do("key A 150");
+        Assert.Equal(136.5f, rul.localEulerAngles.z, 1);
+        Game.Do("frames 400");
         Assert.Equal(0f, Mathf.DeltaAngle(0f, rul.localEulerAngles.z), 2);
     }
 
