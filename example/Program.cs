@@ -48,7 +48,7 @@ public static class Play
                 case "swipe": Swipe(F(w[1]), F(w[2]), F(w[3]), F(w[4])); break;
                 case "move": Find(w[1]).transform.position = new Vector3(F(w[2]), F(w[3]), F(w[4])); break;
                 case "speed": Find(w[1]).GetComponent<Rigidbody>().velocity = new Vector3(F(w[2]), F(w[3]), F(w[4])); break;
-                case "show": Console.Write(w.Length > 1 ? ShowObject(Find(w[1])) : ShowScreen()); break;
+                case "show": Console.Write(w.Length > 1 ? ShowObject(Find(string.Join(" ", w.Skip(1)))) : ShowScreen()); break;
                 case "prefs": foreach (var p in Engine.Prefs.OrderBy(p => p.Key)) Console.WriteLine(p.Key + " = " + Value(p.Value)); break;
                 default: Console.WriteLine("unknown command: " + w[0]); break;
             }
@@ -136,6 +136,10 @@ public static class Play
     {
         var sb = new StringBuilder();
         sb.AppendLine("scene " + Engine.LoadedScenes + ", frame " + Time.frameCount + ", time scale " + Time.timeScale.ToString(CultureInfo.InvariantCulture));
+        sb.AppendLine("quality " + QualitySettings.GetQualityLevel() + ", texture limit " + QualitySettings.masterTextureLimit + ", anisotropic "
+            + QualitySettings.anisotropicFiltering + ", vsync " + QualitySettings.vSyncCount + ", screen " + Screen.width + "x" + Screen.height
+            + ", fog " + (RenderSettings.fog ? "on " : "off ") + RenderSettings.fogStartDistance + "-" + RenderSettings.fogEndDistance
+            + ", mobile controller " + RCC_Settings.Instance.mobileController);
         foreach (GameObject go in Engine.Objects.Where(g => g.transform.parent == null)) Tree(go, 0, sb);
         return sb.ToString();
     }

@@ -494,6 +494,7 @@ public static class Scenes
         manager.Grass_level = grass;
 
         GameObject cargo = Obj("Gruz", null, 0, 2.5f, -1);
+        cargo.AddComponent<TruckBed>();
         cargo.AddComponent<GruzGM>().Distance_gruz = 10f;
         Obj("GruzMarker").AddComponent<PositionOn>().Pivot = cargo;
         var lost = cargo.AddComponent<potera_gruza>();
@@ -573,4 +574,10 @@ public static class Scenes
         Box("Ograda1", null, start + new Vector3(-4, 1, 15), new Vector3(1, 2, 30), false, "Ograda");
         Box("Ograda2", null, start + new Vector3(4, 1, 15), new Vector3(1, 2, 30), false, "Ograda");
     }
+}
+
+// The truck's bed, as gravity and friction would hold it: the cargo rides on the truck that the level places.
+public class TruckBed : MonoBehaviour
+{
+    void Start() { transform.SetParent(GameObject.Find("ZIL131").transform, true); }
 }

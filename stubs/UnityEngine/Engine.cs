@@ -305,7 +305,6 @@ namespace UnityEngine
     {
         public static int targetFrameRate = -1;
         public static int loadedLevel { get { return Engine.ActiveScene == null ? -1 : Engine.ActiveScene.index; } }
-        public static string loadedLevelName { get { return Engine.ActiveScene == null ? "" : Engine.ActiveScene.name; } }
         public static void LoadLevel(int index) { Engine.RequestLoad(index, null, false); }
         public static void LoadLevel(string name) { Engine.RequestLoad(0, name, false); }
         public static void Quit()
@@ -325,7 +324,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public Vector2 deltaPosition;
         public TouchPhase phase;
@@ -378,12 +376,8 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
         public static float GetFloat(string key) { return GetFloat(key, 0f); }
         public static float GetFloat(string key, float defaultValue) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-        public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static void SetInt(string key, int value) { values[key] = value; }
         public static void SetFloat(string key, float value) { values[key] = value; }
-        public static void SetString(string key, string value) { values[key] = value; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteAll() { values.Clear(); }
 
         public static void Save()
         {

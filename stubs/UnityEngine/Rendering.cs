@@ -13,7 +13,6 @@ namespace UnityEngine
     {
         public float intensity = 1f;
         public LightShadows shadows;
-        public Color color = Color.white;
     }
 
     public class Camera : Behaviour
@@ -54,7 +53,6 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         public Material material = new Material();
     }
     public class MeshRenderer : Renderer { }
