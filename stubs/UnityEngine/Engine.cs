@@ -383,7 +383,7 @@ namespace UnityEngine
         {
             if (path == null) return;
             File.WriteAllLines(path, values.Select(p =>
-                (p.Value is int ? "i" : p.Value is float ? "f" : "s") + "\t" + p.Key + "\t" +
+                (p.Value is int ? "i" : "f") + "\t" + p.Key + "\t" +
                 (p.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(p.Value, CultureInfo.InvariantCulture))));
         }
 
@@ -398,7 +398,6 @@ namespace UnityEngine
                 if (parts.Length != 3) continue;
                 if (parts[0] == "i") values[parts[1]] = int.Parse(parts[2], CultureInfo.InvariantCulture);
                 else if (parts[0] == "f") values[parts[1]] = float.Parse(parts[2], CultureInfo.InvariantCulture);
-                else values[parts[1]] = parts[2];
             }
         }
     }
