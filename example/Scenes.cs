@@ -197,7 +197,8 @@ public static class Scenes
         menu.LevelDostavkaOpen = Art("level_closed", "level_open");
         menu.LevelS1Image = Enumerable.Range(2, 11).Select(i => Picture("Se1Level" + i, menu.SesonPanels[0].transform)).ToArray();
         menu.LevelS2Image = Enumerable.Range(2, 11).Select(i => Picture("Se2Level" + i, menu.SesonPanels[1].transform)).ToArray();
-        foreach (string s in new[] { "3", "4", "5", "6", "7", "8", "9" })
+        menu.LevelS3Image = Enumerable.Range(2, 11).Select(i => Picture("Se3Level" + i, menu.SesonPanels[2].transform)).ToArray();
+        foreach (string s in new[] { "4", "5", "6", "7", "8", "9" })
             typeof(Menu_RCS).GetField("LevelS" + s + "Image").SetValue(menu, new Image[0]);
 
         GameObject moneyPanel = Obj("MoneyPanel", main);
@@ -401,7 +402,6 @@ public static class Scenes
         pause.LightImage = Picture("LightButton", buttons);
         pause.ZerkaloKabina = Picture("ZerkaloKabina", t).gameObject;
         pause.Hud_Control = Obj("HUD", t);
-        pause.LightSunReflect = Add<Light>("LightReflect", t);
         pause.GrassObjects = grass;
         pause.MelkieKObjects = smallObjects;
         pause.Audio_Sounds_Level = levelSounds;
@@ -527,7 +527,7 @@ public static class Scenes
         GameObject lightning = Add<Light>("Molny").gameObject;
         lightning.AddComponent<Dest>();
         var weather = sky.AddComponent<Pogoda>();
-        weather.Random_hour = 1;
+        weather.Random_hour = winter == 0 ? 1 : 0; // Level2 keeps its sky's hour, 12
         weather.POGODA_TIME_YAER = winter;
         weather.Rain = Particles("Rain").gameObject;
         weather.Rain.SetActive(false);

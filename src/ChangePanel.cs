@@ -1,5 +1,5 @@
 /*
- * Swaps a start panel for a main panel: Start shows only the start panel, and each button handler
+ * Swaps a start panel and a main panel: Start shows only the start panel, and each button handler
  * runs a coroutine that plays the old panel's hide animation, waits for it to finish, then
  * activates the new panel and plays its show animation.
  */
@@ -35,7 +35,7 @@ public class ChangePanel : MonoBehaviour {
 	// Кнопка 'Start'.
 	public void Select_Panel_MainPanel()
 	{
-		ChangePanels(PanelStart, MainPanel);
+		ChangePanels(MainPanel, PanelStart);
 	}
 	
 	

@@ -1,9 +1,11 @@
 /*
  * Copies the static parking level id and scene name into instance fields and loads that scene
- * additively in Awake. In Start it moves POSITION_CREATE_TRUCK to the position of StartPosCar.
+ * additively in Awake. Start waits a frame for that scene to load, then moves POSITION_CREATE_TRUCK
+ * to the position of StartPosCar.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using System.Collections;
 
 public class LEVEL_PARKING_MANAGER : MonoBehaviour {
 
@@ -31,9 +33,10 @@ public class LEVEL_PARKING_MANAGER : MonoBehaviour {
 
     }
 	
-	void Start () {
+	IEnumerator Start () {
 
-        // Both objects are found by name and must exist when Start runs.
+        // Both objects are found by name; StartPosCar is in the level scene, loaded the frame after Awake.
+        yield return null;
         PosPlayer = GameObject.Find("POSITION_CREATE_TRUCK").transform;
         StartPosCar = GameObject.Find("StartPosCar").transform;
 

@@ -376,6 +376,11 @@ public class Menu_RCS : MonoBehaviour {
         } else {
             LevelS2Image[10].sprite = LevelDostavkaOpen[1];
         }
+        //3
+        int[] Se3Levels = { Se3Level2, Se3Level3, Se3Level4, Se3Level5, Se3Level6, Se3Level7, Se3Level8, Se3Level9, Se3Level10, Se3Level11, Se3Level12 };
+        for (int i = 0; i < Se3Levels.Length; i++) {
+            LevelS3Image[i].sprite = LevelDostavkaOpen[Se3Levels[i] == 0 ? 0 : 1];
+        }
         AudioListener.pause = false;
         Perevod_numers = PlayerPrefs.GetInt("Perevods", Perevod_numers);
         if (Perevod_numers == 0) {
@@ -1416,41 +1421,46 @@ public class Menu_RCS : MonoBehaviour {
     }
 
     public void DELETE_SAVE() {
-        PlayerPrefs.SetInt("Se1Level2", 0);
-        PlayerPrefs.SetInt("Se1Level3", 0);
-        PlayerPrefs.SetInt("Se1Level4", 0);
-        PlayerPrefs.SetInt("Se1Level5", 0);
-        PlayerPrefs.SetInt("Se1Level6", 0);
-        PlayerPrefs.SetInt("Se1Level7", 0);
-        PlayerPrefs.SetInt("Se1Level8", 0);
-        PlayerPrefs.SetInt("Se1Level9", 0);
-        PlayerPrefs.SetInt("Se1Level10", 0);
-        PlayerPrefs.SetInt("Se1Level11", 0);
-        PlayerPrefs.SetInt("Se1Level12", 0);
+        PlayerPrefs.SetInt("Se1Level2", Se1Level2 = 0);
+        PlayerPrefs.SetInt("Se1Level3", Se1Level3 = 0);
+        PlayerPrefs.SetInt("Se1Level4", Se1Level4 = 0);
+        PlayerPrefs.SetInt("Se1Level5", Se1Level5 = 0);
+        PlayerPrefs.SetInt("Se1Level6", Se1Level6 = 0);
+        PlayerPrefs.SetInt("Se1Level7", Se1Level7 = 0);
+        PlayerPrefs.SetInt("Se1Level8", Se1Level8 = 0);
+        PlayerPrefs.SetInt("Se1Level9", Se1Level9 = 0);
+        PlayerPrefs.SetInt("Se1Level10", Se1Level10 = 0);
+        PlayerPrefs.SetInt("Se1Level11", Se1Level11 = 0);
+        PlayerPrefs.SetInt("Se1Level12", Se1Level12 = 0);
         //2
-        PlayerPrefs.SetInt("Se2Level2", 0);
-        PlayerPrefs.SetInt("Se2Level3", 0);
-        PlayerPrefs.SetInt("Se2Level4", 0);
-        PlayerPrefs.SetInt("Se2Level5", 0);
-        PlayerPrefs.SetInt("Se2Level6", 0);
-        PlayerPrefs.SetInt("Se2Level7", 0);
-        PlayerPrefs.SetInt("Se2Level8", 0);
-        PlayerPrefs.SetInt("Se2Level9", 0);
-        PlayerPrefs.SetInt("Se2Level10", 0);
-        PlayerPrefs.SetInt("Se2Level11", 0);
-        PlayerPrefs.SetInt("Se2Level12", 0);
+        PlayerPrefs.SetInt("Se2Level2", Se2Level2 = 0);
+        PlayerPrefs.SetInt("Se2Level3", Se2Level3 = 0);
+        PlayerPrefs.SetInt("Se2Level4", Se2Level4 = 0);
+        PlayerPrefs.SetInt("Se2Level5", Se2Level5 = 0);
+        PlayerPrefs.SetInt("Se2Level6", Se2Level6 = 0);
+        PlayerPrefs.SetInt("Se2Level7", Se2Level7 = 0);
+        PlayerPrefs.SetInt("Se2Level8", Se2Level8 = 0);
+        PlayerPrefs.SetInt("Se2Level9", Se2Level9 = 0);
+        PlayerPrefs.SetInt("Se2Level10", Se2Level10 = 0);
+        PlayerPrefs.SetInt("Se2Level11", Se2Level11 = 0);
+        PlayerPrefs.SetInt("Se2Level12", Se2Level12 = 0);
         //3
-        PlayerPrefs.SetInt("Se3Level2", 0);
-        PlayerPrefs.SetInt("Se3Level3", 0);
-        PlayerPrefs.SetInt("Se3Level4", 0);
-        PlayerPrefs.SetInt("Se3Level5", 0);
-        PlayerPrefs.SetInt("Se3Level6", 0);
-        PlayerPrefs.SetInt("Se3Level7", 0);
-        PlayerPrefs.SetInt("Se3Level8", 0);
-        PlayerPrefs.SetInt("Se3Level9", 0);
-        PlayerPrefs.SetInt("Se3Level10", 0);
-        PlayerPrefs.SetInt("Se3Level11", 0);
-        PlayerPrefs.SetInt("Se3Level12", 0);
+        PlayerPrefs.SetInt("Se3Level2", Se3Level2 = 0);
+        PlayerPrefs.SetInt("Se3Level3", Se3Level3 = 0);
+        PlayerPrefs.SetInt("Se3Level4", Se3Level4 = 0);
+        PlayerPrefs.SetInt("Se3Level5", Se3Level5 = 0);
+        PlayerPrefs.SetInt("Se3Level6", Se3Level6 = 0);
+        PlayerPrefs.SetInt("Se3Level7", Se3Level7 = 0);
+        PlayerPrefs.SetInt("Se3Level8", Se3Level8 = 0);
+        PlayerPrefs.SetInt("Se3Level9", Se3Level9 = 0);
+        PlayerPrefs.SetInt("Se3Level10", Se3Level10 = 0);
+        PlayerPrefs.SetInt("Se3Level11", Se3Level11 = 0);
+        PlayerPrefs.SetInt("Se3Level12", Se3Level12 = 0);
+        foreach (Image[] images in new[] { LevelS1Image, LevelS2Image, LevelS3Image }) {
+            foreach (Image image in images) {
+                image.sprite = LevelDostavkaOpen[0];
+            }
+        }
         PlayerPrefs.Save();
     }
 }

@@ -120,7 +120,7 @@ public class PauseRCS : MonoBehaviour
 				QualitySettings.SetQualityLevel((int)Menu_RCS.QUALITY);
 				
 				Menu_RCS.Light_Reflect = PlayerPrefs.GetInt("LightReflect", Menu_RCS.Light_Reflect);
-				if (LightSunReflect)
+				if (!LightSunReflect)
 				{
 					LightSunReflect = GameObject.Find("LightReflect").GetComponent<Light>();
 				}
@@ -314,7 +314,8 @@ public class PauseRCS : MonoBehaviour
 						{
 							RadioMR.Stop();
 						}
-						StartCoroutine(StartGameOver());
+						if (StartPanelMode != 1) StartCoroutine(StartGameOver());
+						StartPanelMode = 1;
 						return;
 					}
 					if (FinishLevel == 1)
@@ -325,7 +326,8 @@ public class PauseRCS : MonoBehaviour
 						{
 							RadioMR.Stop();
 						}
-						StartCoroutine(StartFinish());
+						if (StartPanelMode != 2) StartCoroutine(StartFinish());
+						StartPanelMode = 2;
 						return;
 					}
 				}

@@ -89,6 +89,7 @@ HoursRandom = Random.Range(0,19);
 			if (HoursRandom == 18){
 			sky.Cycle.Hour = 14;
 				}
+			}
 
 				Steklo.material.mainTexture = StekloTex[0];
 
@@ -204,7 +205,6 @@ if (Random_Pogoda == 6) {
 	RenderSettings.fogStartDistance = 300;
 	RenderSettings.fogEndDistance = 500;
 }
-			}
 
 if (Night == 1) {
 		StolbLights = GameObject.FindGameObjectsWithTag ("Stolb");
@@ -218,14 +218,14 @@ if (Night == 1) {
 	}
 	
 	void LateUpdate () {
-	if (Time.frameCount % 20 == 0) {
+	if (Time.frameCount % 20 == 0 && Random_Pogoda == 4) {
 		MolnyOn ();
 		}
 	}
 		
 void MolnyOn () {
 
-	TimerMolny += Time.deltaTime;
+	TimerMolny += Time.deltaTime * 20;
 
 		if (TimerMolny >= 1) {
 		Random_Molny = Random.Range(0,3);

@@ -27,7 +27,7 @@ public class SELECT_LEVEL_PARKING : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("LEVEL_PARKING1", 0);
 		}
-		CLOSED = PlayerPrefs.GetInt("LEVEL_PARKING" + ID, 0);
+		CLOSED = PlayerPrefs.GetInt("LEVEL_PARKING" + ID, 1);
 		if (CLOSED == 0)
 		{
 			ImageLevel.sprite = SpriteLevel[0];

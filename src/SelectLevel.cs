@@ -19,7 +19,7 @@ public class SelectLevel : MonoBehaviour
 	// Use this for initialization
 	 private void Start()
 	 {
-		CLOSED = PlayerPrefs.GetInt("LEVEL" + ID);
+		CLOSED = PlayerPrefs.GetInt("LEVEL" + ID, 1);
 		if (CLOSED == 0)
 		{
 			Obj.sprite = ObjS[0];

@@ -202,6 +202,7 @@ public class SmoothCamera_ParkingMode : MonoBehaviour {
                 transform.rotation = Quaternion.Euler(target.transform.eulerAngles.x, target.transform.eulerAngles.y, target.transform.eulerAngles.z);
             }
             if (CMT == 1) {
+                CameraOrbit.enabled = true;
                 TexCMT.SetActive(true);
             }
         }

@@ -167,11 +167,12 @@ public class MenuTests
     public void DeleteSaveClosesSeasonLevels()
     {
         OpenMenu(new string[0], ("Se1Level2", 1), ("Se2Level12", 1), ("Se3Level7", 1));
-        Assert.Equal("level_open", Menu.LevelS1Image[0].sprite.name);
+        Assert.Equal(("level_open", "level_open"), (Menu.LevelS1Image[0].sprite.name, Menu.LevelS3Image[5].sprite.name));
         Game.Do("click MenuManager DELETE_SAVE");
         Assert.All(new[] { "Se1Level2", "Se2Level12", "Se3Level7" }, k => Assert.Equal(0, PlayerPrefs.GetInt(k, -1)));
-        Game.Do("click MenuManager LOADING_GARAGE Garage", "frames 62", "click GarageManager BACK_MENU", "frames 1");
-        Assert.Equal(new[] { "level_closed" }, Menu.LevelS1Image.Concat(Menu.LevelS2Image).Select(i => i.sprite.name).Distinct());
+        Assert.Equal(new[] { "level_closed" }, Menu.LevelS1Image.Concat(Menu.LevelS2Image).Concat(Menu.LevelS3Image).Select(i => i.sprite.name).Distinct());
+        Game.Do("click MenuManager LEVEL_SE1_LV2 Level2", "frames 1");
+        Assert.Equal("Menu", Engine.LoadedScenes);
     }
 
     [Fact]
@@ -202,7 +203,7 @@ public class MenuTests
     [Fact]
     public void ParkingLevelLoadsWithItsLayout()
     {
-        OpenMenu(new[] { "GAME_MODE_BUTTON" }, ("LEVEL_PARKING2", 1));
+        OpenMenu(new[] { "GAME_MODE_BUTTON" });
         Assert.Equal("parking_closed", Game.Get<Image>("SELECT_LEVEL_PARKING2").sprite.name);
         Game.Do("click SELECT_LEVEL_PARKING2 SELECT_LEVELS_PARKING", "frames 1");
         Assert.Equal(("closed", "Menu"), (Sound(), Engine.LoadedScenes));
@@ -229,7 +230,7 @@ public class MenuTests
     [Fact]
     public void SelectLevelLoadsAnOpenLevel()
     {
-        OpenMenu(new[] { "GAME_MODE_BUTTON", "SELECT_DOSTAVKA_LEVELS_BUTTON" }, ("LEVEL3", 1));
+        OpenMenu(new[] { "GAME_MODE_BUTTON", "SELECT_DOSTAVKA_LEVELS_BUTTON" });
         Game.Do("click SelectLevel3 SELECT_LEVEL", "frames 1");
         Assert.Equal(("Menu", 0), (Engine.LoadedScenes, Menu_RCS.GAME_ID));
         Game.Do("click SelectLevel2 SELECT_LEVEL", "frames 1");

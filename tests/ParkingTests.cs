@@ -93,7 +93,7 @@ public class ParkingTests
         Assert.True(pause.GameOverPanel.gameObject.activeSelf);
         Assert.Equal("You have touched an obstacle", pause.GameText[6].text);
 
-        Game.Do("click RCCCanvasUI RestartLevel", "frames 2");
+        Game.Do("click RCCCanvasUI RestartLevel", "frames 3");
         GameObject marker = Game.Obj("FinishMarker");
         Game.Do("move ZIL131 10 0 30", "frames 100");
         pause = Game.Get<PauseRCS>("RCCCanvasUI");

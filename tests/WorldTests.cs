@@ -212,6 +212,14 @@ public class WorldTests
         Assert.Equal(new Vector2(4, 4), glass.mainTextureScale);
         Assert.True(Game.Get<StekloRain>("Steklo").enabled);
         Assert.Equal(LightShadows.None, Game.Get<Light>("LightSun").shadows);
+
+        // Level2 keeps its sky's hour, 12 h: day, so street lights removed; the weather still comes from the seed.
+        Game.Open("Level2");
+        Game.Do("frames 1");
+        sky = Game.Get<Pogoda>("Sky");
+        Assert.Equal((12f, 1), (sky.sky.Cycle.Hour, Pogoda.Night));
+        Assert.Null(Game.Obj("Stolb1"));
+        Assert.Equal((2, 50f), (sky.Random_Pogoda, RenderSettings.fogStartDistance));
     }
 
     [Fact]
@@ -226,13 +234,22 @@ public class WorldTests
     }
 
     [Fact]
-    public void LightningAppearsNearTheCameraAndFades()
+    public void LightningComesInAStormNearTheCameraAndFades()
     {
+        // Seed 7 (Game.Open): clear, no lightning.
         Game.Open("Level1");
         Game.Do("frames 5");
         Game.Get<Pogoda>("Sky").TimerMolny = 1f;
+        Game.Do("frames 200");
+        Assert.Null(Game.Obj("Molny(Clone)"));
+
+        // Seed 3: a storm.
+        UnityEngine.Random.InitState(3);
+        Game.Do("click RCCCanvasUI RestartLevel", "frames 2");
+        Assert.Equal(TOD_WeatherType.Storm, Game.Get<TOD_Weather>("Sky").Weather);
+        Game.Get<Pogoda>("Sky").TimerMolny = 1f;
         UnityEngine.Random.InitState(0);
-        Game.Do("frames 15");
+        Game.Do("frames " + (20 - Time.frameCount % 20));
         GameObject bolt = Game.Obj("Molny(Clone)");
         Vector3 from = bolt.transform.position - Game.Obj("MainCamera").transform.position;
         Assert.True(Mathf.Abs(from.x) <= 230 && Mathf.Abs(from.z) <= 230 && from.y >= 70 && from.y <= 120);
@@ -243,8 +260,8 @@ public class WorldTests
         Game.Do("frames 70");
         Assert.False(light.enabled);
         Game.Do("frames 130");
-        Assert.NotNull(Game.Obj("Molny(Clone)"));
+        Assert.True(bolt != null);
         Game.Do("frames 20");
-        Assert.Null(Game.Obj("Molny(Clone)"));
+        Assert.True(bolt == null);
     }
 }
