@@ -1,4 +1,4 @@
-// Jobs 1 to 14: the menu, its level buttons and the garage, run through the example's commands.
+// The menu, its level buttons and the garage, run through the example's commands.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

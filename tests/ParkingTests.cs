@@ -1,4 +1,4 @@
-// Parking (jobs 40 to 42): set-up, the parking camera with its free look, finish, fence and save.
+// Parking: set-up, the parking camera with its free look, finish, fence and save.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

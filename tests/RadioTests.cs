@@ -1,4 +1,4 @@
-// Issue 8: radio, music player, music bars and lines, mobile controls, AI brake zones (jobs 34 to 39).
+// Radio, music player, music bars and lines, mobile controls and AI brake zones.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;

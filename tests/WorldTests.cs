@@ -1,4 +1,4 @@
-// Issue 7: the delivery level's world (jobs 24 to 33): cameras, followers, truck helpers, water and
+// The delivery level's world: cameras, followers, truck helpers, water and
 // mud, dirt, weather, windscreen rain and lightning, run through the example's Level1.
 using System.Linq;
 using UnityEngine;
