@@ -18,10 +18,6 @@ public class MusicManagerS : MonoBehaviour
 		public GameObject On_radio_but;
 		public GameObject Off_radio_but;
 		
-	 public MusicManagerS()
-	 {
-	 }
-		
 	 private void Start()
 	 {
 			MusicManagerS.Play_radio = 0;

@@ -15,11 +15,6 @@ public class SELECT_LEVEL : MonoBehaviour {
    public int CLOSED;
    private int moneyALLS;
    public Text TextNumbLv;
-   public SELECT_LEVEL()
-	{
-		return;
-	}
-
 	// Use this for initialization
 	private void Start()
 	{

@@ -15,11 +15,6 @@ public class SELECT_LEVEL_PARKING : MonoBehaviour
    public GameObject money_panel;
    public Text TextNumbLv;
    public string NameLV_P;
-   public SELECT_LEVEL_PARKING()
-	 {
-		return;
-	 }
-
 
 	private void Start()
 	 {

@@ -11,11 +11,6 @@ public class SelectLevel : MonoBehaviour
    public int ID;
    private int CLOSED;
 	
-	 public SelectLevel()
-	 {
-		return;
-	 }
-
 	// Use this for initialization
 	 private void Start()
 	 {

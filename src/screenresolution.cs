@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class screenresolution : MonoBehaviour {
 
-	public screenresolution()
-	{
-	}
-
 	// Use this for initialization
 	void Start () {
 	
