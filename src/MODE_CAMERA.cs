@@ -44,7 +44,7 @@ public class MODE_CAMERA : MonoBehaviour
 			Camera_PIVOT_ENTITY.transform.localEulerAngles = new Vector3(0.0f, MODE_CAMERA.rot_y, 0.0f);
 			if (Input.GetMouseButtonUp(0) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
 			{
-					if ((UnityEngine.Object)hit.collider.gameObject == (UnityEngine.Object)Camera_button)
+					if (hit.collider.gameObject == Camera_button)
 					{
 						 MODE_CAMERA.CAMERA_MODE1++;
 						 PlaySound_click_button();
@@ -58,6 +58,6 @@ public class MODE_CAMERA : MonoBehaviour
 
 	 private void PlaySound_click_button()
 	 {
-			AudioSource.PlayClipAtPoint(Click_sound, new Vector3(((Component) camera).transform.position.x, ((Component) camera).transform.position.y, ((Component) camera).transform.position.z));
+			AudioSource.PlayClipAtPoint(Click_sound, new Vector3(camera.transform.position.x, camera.transform.position.y, camera.transform.position.z));
 	 }
 }
