@@ -81,8 +81,6 @@ public class Garage_Scr : MonoBehaviour {
 	}
 		public void SelectCarsModel()
 	{
-	Select_car = Select_car;
-
 	PlayerPrefs.SetInt ("SelectCar", Select_car);
 	
 		PlayerPrefs.Save();

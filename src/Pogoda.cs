@@ -94,10 +94,6 @@ HoursRandom = Random.Range(0,19);
 				Steklo.material.mainTexture = StekloTex[0];
 
 				Steklo.material.mainTextureScale = new Vector2 (1, 1);
-            if (Random_hour == 0) {
-            sky.Cycle.Hour = sky.Cycle.Hour;
-			}
-
 			if (sky.Cycle.Hour >= 18f || sky.Cycle.Hour <= 6f) {
 			Night = 0;
 			} else {

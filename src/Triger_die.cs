@@ -49,15 +49,10 @@ public class Triger_die : MonoBehaviour {
             {
                 if (PS)
                 {
-                    int Bim = 1;
-                    if (Bim == 1)
-                    {
-                        // The effect uses the car's x and z but this trigger's own height, so it
-                        // sits at the trigger surface; every qualifying entry creates a new
-                        // instance.
-                        Instantiate(PS, new Vector3(car.transform.position.x, this.transform.position.y, car.transform.position.z), Quaternion.Euler(-90f, 0f, 0f));
-                        Bim = 0;
-                    }
+                    // The effect uses the car's x and z but this trigger's own height, so it
+                    // sits at the trigger surface; every qualifying entry creates a new
+                    // instance.
+                    Instantiate(PS, new Vector3(car.transform.position.x, this.transform.position.y, car.transform.position.z), Quaternion.Euler(-90f, 0f, 0f));
                 }
             }
         }

@@ -45,15 +45,10 @@ public class Triger_die_wat : MonoBehaviour {
                 // Only PS is tested here, and it gates both spawns below.
                 if (PS)
                 {
-                    int Bim = 1;
-                    if (Bim == 1)
-                    {
-                        // PS is offset 3.5 units along world Z, not along the car's forward, while
-                        // PS2 sits at the car's position; both take the water surface height.
-                        Instantiate(PS, new Vector3(car.transform.position.x, Water.transform.position.y, car.transform.position.z+3.5f), Quaternion.Euler(-90f, 0f, 0f));
-                        Instantiate(PS2, new Vector3(car.transform.position.x, Water.transform.position.y,  car.transform.position.z),        Quaternion.Euler(-90f, 0f, 0f));
-                        Bim = 0;
-                    }
+                    // PS is offset 3.5 units along world Z, not along the car's forward, while
+                    // PS2 sits at the car's position; both take the water surface height.
+                    Instantiate(PS, new Vector3(car.transform.position.x, Water.transform.position.y, car.transform.position.z+3.5f), Quaternion.Euler(-90f, 0f, 0f));
+                    Instantiate(PS2, new Vector3(car.transform.position.x, Water.transform.position.y,  car.transform.position.z),        Quaternion.Euler(-90f, 0f, 0f));
                 }
             }
         }
